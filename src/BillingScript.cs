@@ -6,6 +6,10 @@ using UnityEngine;
 /// </summary>
 public class BillingScript : MonoBehaviour {
 
+	void Start () {
+		init ();
+	}
+
 	public void init(){
 		GPaymnetManagerExample.init ();
 	}

@@ -46,6 +46,7 @@ public class LeaderBoardButton : MonoBehaviour {
 			if (GooglePlayConnection.state == GPConnectionState.STATE_DISCONNECTED) {
 
 				GooglePlayConnection.instance.connect();
+				CreateConnectionListener ();
 
 			}else if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED) {
 

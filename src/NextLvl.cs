@@ -744,6 +744,38 @@ public class NextLvl : MonoBehaviour {
 		
 	}
 	
+	/// <summary>
+	/// NEXT LEVEL: closes the result panel and starts the next level; the score carries over.
+	/// </summary>
+	public void NextLevel(){
+		NGUITools.SetActive(nextLvlPanel, false);
+		NGUITools.SetActive(pauseBtnGO, true);
+		NGUITools.SetActive(forceScalePanel, true);
+		levelsController.currentLevel++;
+		pauseController.pauseOn = false;
+		// Calls queued while the ended level ran would find the timer still at 0 and end this one.
+		CancelInvoke("StopGame");
+		CancelInvoke("StopTimeScale");
+		Time.timeScale = 1;
+		timeCounter.startGetStTime = true;
+		startStopGame = true;
+		transform.GetComponent<CreateNewBall>().CreateBall();
+		transform.GetComponent<StartGame>().StartLvl();
+	}
+	
+	/// <summary>
+	/// PLAY AGAIN and RESTART: loads the current scene anew.
+	/// </summary>
+	public void PlayAgain(){
+		Time.timeScale = 1;
+		Application.LoadLevel(Application.loadedLevelName);
+	}
+	
+	public void GoToMainMenu(){
+		Time.timeScale = 1;
+		Application.LoadLevel("MainMenu");
+	}
+	
 	private void PlayAvationSound(){
 		audio.PlayOneShot(avations);
 	}

@@ -7,4 +7,14 @@ public class PauseController : MonoBehaviour {
 
 	[HideInInspector]
 	public bool pauseOn;
+
+	public void PauseGame () {
+		pauseOn = true;
+		Time.timeScale = 0;
+	}
+
+	public void ContinueGame () {
+		pauseOn = false;
+		Time.timeScale = 1;
+	}
 }

@@ -56,6 +56,7 @@ public class TimeCounter : MonoBehaviour
     void FixedUpdate()
     {
         // Uses Time.fixedTime in FixedUpdate, so the timer freezes while timeScale is 0.
+        extraTimePeriod = nextLvl.startExtraTimeCalc;
         CountTime();
     }
 }

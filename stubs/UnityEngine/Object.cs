@@ -147,6 +147,13 @@ namespace UnityEngine {
 			Engine.Awaken (this);
 		}
 
+		public static T[] FindObjectsOfType<T> () where T : Component {
+			List<T> found = new List<T> ();
+			foreach (GameObject go in Engine.objects)
+				if (go.activeInHierarchy) found.AddRange (go.GetComponents<T> ());
+			return found.ToArray ();
+		}
+
 		public void SendMessage (string methodName, SendMessageOptions options) {
 			bool received = false;
 			foreach (Component c in components.ToArray ())

@@ -28,9 +28,10 @@ namespace UnityEngine {
 		}
 	}
 
-	/// <summary>A sphere collider.</summary>
+	/// <summary>A sphere collider; rays pass through triggers.</summary>
 	public class Collider : Component {
 		public float radius = 0.5f;
+		public bool isTrigger;
 	}
 
 	public class Collision {
@@ -39,13 +40,13 @@ namespace UnityEngine {
 
 	public static class Physics {
 
-		/// <summary>The nearest active sphere collider that the ray meets.</summary>
+		/// <summary>The nearest active sphere collider, triggers aside, that the ray meets.</summary>
 		public static bool Raycast (Ray ray, out RaycastHit hitInfo) {
 			hitInfo = new RaycastHit ();
 			float best = float.MaxValue;
 			foreach (GameObject go in Engine.objects) {
 				Collider c = go.GetComponent<Collider> ();
-				if (c == null || !go.activeInHierarchy) continue;
+				if (c == null || c.isTrigger || !go.activeInHierarchy) continue;
 				Vector3 oc = ray.origin - go.transform.position;
 				float b = Vector3.Dot (oc, ray.direction);
 				float disc = b * b - (Vector3.Dot (oc, oc) - c.radius * c.radius);
