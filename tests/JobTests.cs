@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -45,6 +46,7 @@ public class JobTests {
 		Assert.Contains ("BasketQuadText: ARCADE BASKETBALL", play.Run ("wait 5", "show"));
 		Assert.Contains ("AudioSource Music plays backgroundMusic", play.Run ("wait 2"));
 		Assert.Contains ("OpenURL https://play.google.com/store/apps/details?id=com.example.studiogame", play.Run ("click GamePageButton"));
+		Assert.Contains ("Google Play: connecting", play.Run ("click ConnectButton"));
 		Assert.DoesNotContain ("OpenURL", play.Run ("click RateButton", "wait 0.5"));
 		Assert.Contains ("OpenURL https://play.google.com/store/apps/details?id=com.example.arcadebasketball", play.Run ("wait 0.1"));
 		Assert.Contains ("OpenURL https://play.google.com/store/apps/developer?id=Example+Games+Studio", play.Run ("click MoreButton", "wait 0.6"));
@@ -132,6 +134,16 @@ public class JobTests {
 		Singleton<AndroidInAppPurchaseManager>.instance.inventory.addPurchase ("no_ads");
 		Assert.Contains ("Store: no_ads consumed", play.Run ("click ConsumeButton"));
 		Assert.Contains ("You do not own product to consume it", play.Run ("click ConsumeButton"));
+	}
+
+	[Fact]
+	public void BillingShowsADialogUntilTheStoreHasAnswered () {
+		new Play ();
+		StringWriter output = new StringWriter ();
+		Engine.Out = output;
+		new GameObject ("Billing").AddComponent<BillingScript> ().SuccsesPurchase ();
+		Engine.Out = Console.Out;
+		Assert.Contains ("Dialog: Error: Wait, not yet inited", output.ToString ());
 	}
 
 	[Fact]

@@ -5,11 +5,6 @@ namespace UnityEngine {
 
 	public struct Vector2 {
 		public float x, y;
-
-		public Vector2 (float x, float y) {
-			this.x = x;
-			this.y = y;
-		}
 	}
 
 	public struct Vector3 {
@@ -109,7 +104,5 @@ namespace UnityEngine {
 
 	public struct RaycastHit {
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
 	}
 }

@@ -62,7 +62,6 @@ namespace UnityEngine {
 		internal bool awoken, started;
 
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }

@@ -55,7 +55,7 @@ namespace UnityEngine {
 				if (t < 0) t = -b + Mathf.Sqrt (disc);
 				if (t < 0 || t >= best) continue;
 				best = t;
-				hitInfo = new RaycastHit { collider = c, distance = t, point = ray.origin + ray.direction * t };
+				hitInfo = new RaycastHit { collider = c };
 			}
 			return hitInfo.collider != null;
 		}
