@@ -13,13 +13,11 @@ public class Session {
 	GameObject thrown;
 
 	public Session () {
-		StringWriter output = new StringWriter ();
-		Engine.Out = output;
-		Engine.Reset ();
-		Scenes.Register ();
-		Engine.Load ("Splash");
-		Engine.Out = Console.Out;
-		Started = output.ToString ();
+		Started = Capture (() => {
+			Engine.Reset ();
+			Scenes.Register ();
+			Engine.Load ("Splash");
+		});
 	}
 
 	/// <summary>What the start printed.</summary>
@@ -28,16 +26,25 @@ public class Session {
 	public bool Quit { get { return Engine.quit; } }
 
 	public string Run (string line) {
+		return Collapse (Capture (() => {
+			try {
+				Do (line.Split (new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries));
+			} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) {
+				Engine.Log ("usage: wait S | click NAME | tap X Y | swipe X0 Y0 X1 Y1 | enter/exit/hit NAME | scene NAME | show | quit");
+			}
+		}));
+	}
+
+	// What the engine printed while body ran.
+	static string Capture (Action body) {
 		StringWriter output = new StringWriter ();
 		Engine.Out = output;
 		try {
-			Do (line.Split (new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries));
-		} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException) {
-			Engine.Log ("usage: wait S | click NAME | tap X Y | swipe X0 Y0 X1 Y1 | enter/exit/hit NAME | scene NAME | show | quit");
+			body ();
 		} finally {
 			Engine.Out = Console.Out;
 		}
-		return Collapse (output.ToString ());
+		return output.ToString ();
 	}
 
 	// A line that the scripts print again and again is shown once, with its count.

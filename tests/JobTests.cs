@@ -83,15 +83,11 @@ public class JobTests {
 	[InlineData ("ru_RU.UTF-8", "Дорогой друг!")]
 	[InlineData ("fr_FR.UTF-8", "Dear friend!")]
 	public void ReviewRequestIsInTheDeviceLanguage (string lang, string text) {
-		string before = Environment.GetEnvironmentVariable ("LC_ALL");
-		Environment.SetEnvironmentVariable ("LC_ALL", lang);
-		try {
+		Play.InLanguage (lang, () => {
 			Play play = new Play ();
 			Assert.Contains ("LikeUsText: " + text, play.Run ("wait 5", "click LikeUsButton", "show"));
 			Assert.DoesNotContain ("LikeUsPanel", play.Run ("click LikeUsCloseButton", "show"));
-		} finally {
-			Environment.SetEnvironmentVariable ("LC_ALL", before);
-		}
+		});
 	}
 
 	[Fact]
@@ -238,17 +234,12 @@ public class JobTests {
 
 	[Fact]
 	public void GameLabelsFollowTheDeviceLanguage () {
-		string before = Environment.GetEnvironmentVariable ("LC_ALL");
-		Environment.SetEnvironmentVariable ("LC_ALL", "es_ES.UTF-8");
-		try {
-			Play play = Play.InGame ();
-			string paused = play.Run ("click PauseButton", "show");
+		Play.InLanguage ("es_ES.UTF-8", () => {
+			string paused = Play.InGame ().Run ("click PauseButton", "show");
 			Assert.Contains ("pausedLblLatin: PAUSA", paused);
 			Assert.Contains ("continueLblLatin: CONTINUAR", paused);
 			Assert.DoesNotContain ("Cirilic", paused);
-		} finally {
-			Environment.SetEnvironmentVariable ("LC_ALL", before);
-		}
+		});
 	}
 
 	[Fact]

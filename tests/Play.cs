@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -10,6 +11,17 @@ public class Play {
 
 	public string Run (params string[] commands) {
 		return string.Concat (commands.Select (session.Run));
+	}
+
+	/// <summary>Runs the body with the machine's UI language set to lang, then puts it back.</summary>
+	public static void InLanguage (string lang, Action body) {
+		string before = Environment.GetEnvironmentVariable ("LC_ALL");
+		Environment.SetEnvironmentVariable ("LC_ALL", lang);
+		try {
+			body ();
+		} finally {
+			Environment.SetEnvironmentVariable ("LC_ALL", before);
+		}
 	}
 
 	public static T Get<T> (string name) where T : class {

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -160,13 +159,7 @@ public class RuleTests {
 	[InlineData ("be_BY.UTF-8", "pausedLblCirilic: ПАУЗА")]
 	[InlineData ("ja_JP.UTF-8", "pausedLblLatin: PAUSED")]
 	public void GameLabelsUseTheCyrillicSetOrFallBackToEnglish (string lang, string label) {
-		string before = Environment.GetEnvironmentVariable ("LC_ALL");
-		Environment.SetEnvironmentVariable ("LC_ALL", lang);
-		try {
-			Assert.Contains (label, Play.InGame ().Run ("click PauseButton", "show"));
-		} finally {
-			Environment.SetEnvironmentVariable ("LC_ALL", before);
-		}
+		Play.InLanguage (lang, () => Assert.Contains (label, Play.InGame ().Run ("click PauseButton", "show")));
 	}
 
 	[Fact]

@@ -29,22 +29,16 @@ namespace UnityEngine {
 		}
 
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
-			GameObject clone = ((GameObject)original).Clone (null);
+			GameObject clone = (GameObject)Instantiate (original);
 			clone.transform.position = position;
 			clone.transform.localRotation = rotation;
-			Engine.Awaken (clone);
 			return clone;
 		}
 
 		public static void Destroy (Object obj) {
-			GameObject go = obj as GameObject;
-			if (go != null) {
-				go.transform.parent = null;
-				Engine.Remove (go);
-			} else if (obj is Component) {
-				((Component)obj).gameObject.components.Remove ((Component)obj);
-				obj.destroyed = true;
-			}
+			GameObject go = (GameObject)obj;
+			go.transform.parent = null;
+			Engine.Remove (go);
 		}
 
 		public static void DontDestroyOnLoad (Object target) {
