@@ -127,7 +127,12 @@ public class Session {
 		for (int i = 1; i <= 10; i++) Press (x0 + (x1 - x0) * i / 10, y0 + (y1 - y0) * i / 10, true);
 		Press (x1, y1, false);
 		for (int i = 0; i < balls.Length; i++)
-			if (balls[i] && balls[i].GetComponent<Rigidbody> ().velocity != before[i]) thrown = balls[i];
+			if (balls[i] && balls[i].GetComponent<Rigidbody> ().velocity != before[i]) {
+				thrown = balls[i];
+				Engine.Log ("Ball thrown, velocity " + thrown.GetComponent<Rigidbody> ().velocity);
+				return;
+			}
+		Engine.Log ("no ball thrown");
 	}
 
 	void Contact (string kind, string name) {
@@ -138,7 +143,8 @@ public class Session {
 			return;
 		}
 		Engine.Contact (kind, ball, other);
-		Frames (1);
+		// One frame for the contact, one for what other behaviours' Updates make of it.
+		Frames (2);
 	}
 
 	static void Show () {

@@ -171,14 +171,20 @@ public class JobTests {
 		Engine.Frame ();
 		Engine.Frame ();
 		Assert.Equal (0, mask.height);
-		play.Run ("swipe 240 400 240 750");
+		Assert.Contains ("Ball thrown, velocity (0.00, 5.28, 5.28)", play.Run ("swipe 240 400 240 750"));
 		Rigidbody ball = Play.Get<Rigidbody> ("Ball");
-		Assert.True (ball.velocity.y > 0 && ball.velocity.z > 0);
 		Assert.Single (GameObject.FindGameObjectsWithTag ("Ball"));
-		play.Run ("exit ShotTrigger", "wait 0.3");
+		Assert.Contains ("2 POINS ADDED", play.Basket ());
 		Assert.Equal (2, GameObject.FindGameObjectsWithTag ("Ball").Length);
+		Assert.True (ball.transform.position.z > 1);
 		Assert.Contains ("PlayOneShot ringHit02", play.Run ("hit RingPhisical"));
 		Assert.Contains ("PlayOneShot ballHit1", play.Run ("hit FloorPhysic"));
+		GameObject second = GameObject.FindGameObjectsWithTag ("Ball")[1];
+		Assert.Contains ("Ball thrown", play.Run ("swipe 240 400 240 750"));
+		Assert.True (second.GetComponent<Rigidbody> ().velocity.z > 0);
+		Assert.Contains ("2 POINS ADDED", play.Basket ());
+		Assert.Contains ("Score3Dtext: 4", play.Run ("show"));
+		Assert.Contains ("no ball thrown", play.Run ("swipe 100 100 100 500"));
 	}
 
 	[Fact]
