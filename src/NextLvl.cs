@@ -597,7 +597,7 @@ public class NextLvl : MonoBehaviour {
 					}
 				
 				}
-				else if(scoreSistem.curScore< levelsController.currentLevel*50 + deltaScore){
+				else if(levelsController.currentLevel<12 && scoreSistem.curScore< levelsController.currentLevel*50 + deltaScore){
 					
 					ShowInterstitial();
 					statistic.WriteStatisticResults();
@@ -668,8 +668,8 @@ public class NextLvl : MonoBehaviour {
 					
 					
 				}
-				// Level 12 below 950 is game over even when the target was met, so both this and
-				// the pass branch above can run in the same call.
+				// Level 12 below 950 is game over whether or not the target was met; the failure
+				// branch above covers levels 1 to 11 only.
 				if(levelsController.currentLevel==12 && scoreSistem.curScore<950){
 					
 					ShowInterstitial();

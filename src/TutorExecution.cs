@@ -50,7 +50,7 @@ public class TutorExecution : MonoBehaviour
         }
     }
 
-    void FixedUpdate()
+    void Update()
     {
         TutorTouchListener();
     }

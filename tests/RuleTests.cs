@@ -90,6 +90,7 @@ public class RuleTests {
 	[InlineData (11, 100, 650, "LEVEL 11/12 COMPLETED", 175, "NEXT TARGET: 775")]
 	[InlineData (3, 15, 164, "GAME OVER", 21, "")]
 	[InlineData (12, 175, 800, "GAME OVER", 199, "")]
+	[InlineData (12, 175, 700, "GAME OVER", 199, "")]
 	public void SpreeTargetGrowsByTheLevelBonus (int level, int delta, int score, string text, int newDelta, string target) {
 		Play play = Play.InGame ("SpreeModGame");
 		NextLvl nextLvl = Play.Get<NextLvl> ("GameController");
