@@ -382,12 +382,15 @@ public class NextLvl : MonoBehaviour {
 							
 					}
 				
-					// On failure the level reached is one less than the current level. The key is
-					// only raised if it already exists; a first-ever failure stores nothing.
+					// On failure the level reached is one less than the current level; a stored
+					// value is only raised.
 					if(PlayerPrefs.HasKey("MaxLevel")){
 						if((levelsController.currentLevel-1)>PlayerPrefs.GetInt("MaxLevel")){
 							PlayerPrefs.SetInt("MaxLevel", (levelsController.currentLevel-1));
 						}
+					}
+					else{
+						PlayerPrefs.SetInt("MaxLevel", (levelsController.currentLevel-1));
 					}
 
 					//Google Play Services
@@ -457,6 +460,9 @@ public class NextLvl : MonoBehaviour {
 						if((levelsController.currentLevel-1)>PlayerPrefs.GetInt("MaxLevel")){
 							PlayerPrefs.SetInt("MaxLevel", (levelsController.currentLevel-1));
 						}
+					}
+					else{
+						PlayerPrefs.SetInt("MaxLevel", (levelsController.currentLevel-1));
 					}
 
 					//Google Play Services
@@ -659,6 +665,9 @@ public class NextLvl : MonoBehaviour {
 							PlayerPrefs.SetInt("MaxLevelSpreeMode", (levelsController.currentLevel-1));
 						}
 					}
+					else{
+						PlayerPrefs.SetInt("MaxLevelSpreeMode", (levelsController.currentLevel-1));
+					}
 					print("MAX LEVEL SAVED: " + PlayerPrefs.GetInt("MaxLevelSpreeMode"));
 
 					//Google Play Services
@@ -729,6 +738,9 @@ public class NextLvl : MonoBehaviour {
 						if((levelsController.currentLevel-1)>PlayerPrefs.GetInt("MaxLevelSpreeMode")){
 							PlayerPrefs.SetInt("MaxLevelSpreeMode", (levelsController.currentLevel-1));
 						}
+					}
+					else{
+						PlayerPrefs.SetInt("MaxLevelSpreeMode", (levelsController.currentLevel-1));
 					}
 
 					//Google Play Services

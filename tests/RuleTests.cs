@@ -61,7 +61,7 @@ public class RuleTests {
 		play = Play.InGame ();
 		string first = play.End (10, 3);
 		Assert.Contains ("HighScore=10", first);
-		Assert.DoesNotContain ("MaxLevel", first);
+		Assert.Contains ("MaxLevel=2", first);
 
 		play = Play.InGame ();
 		PlayerPrefs.SetInt ("HighScore", 5);
